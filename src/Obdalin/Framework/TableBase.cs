@@ -63,8 +63,9 @@ namespace Obdalin.Framework
 		///</summary>
 		public void Delete()
 		{
+			string delete = "delete from " + TableName + " where " + Match(TableKeys, " and ");
 			foreach (DataRow row in Table0.Rows)
-				Odb.Execute("delete from " + TableName + " where " + Match(TableKeys, " and "), row);
+				Odb.Execute(delete, row);
 		}
 
 		///<summary>
@@ -76,9 +77,11 @@ namespace Obdalin.Framework
 			for (int i = 0; i < names.Length; i++)
 				names[i] = Table0.Columns[i].ColumnName;
 			string columns = string.Join(",", names);
+			string update = "update " + TableName + " set " + Match(columns, ",") + " where " + Match(TableKeys, " and ");
+			string insert = "insert into " + TableName + " (" + columns + ") values (@" + string.Join(",@", names) + ")";
 			foreach (DataRow row in Table0.Rows)
-				if (Odb.Execute("update " + TableName + " set " + Match(columns, ",") + " where " + Match(TableKeys, " and "), row) == 0)
-					Odb.Execute("insert into " + TableName + " (" + columns + ") values (@" + string.Join(",@", names) + ")", row);
+				if (Odb.Execute(update, row) == 0)
+					Odb.Execute(insert, row);
 			return GetData();
 		}
 	}
