@@ -69,13 +69,18 @@ namespace Obdalin.Framework
 		}
 
 		///<summary>
-		///	Table0 各行：有则更新，无则插入
+		///	Table0 各行：有则更新，无则插入；Table0 的列须是表 TableName 的列
 		///</summary>
 		public ExchTable SaveData()
 		{
+			DataColumnCollection known = Odb.Query("select * from " + TableName + " where 1=0", null).Columns;
 			string[] names = new string[Table0.Columns.Count];
 			for (int i = 0; i < names.Length; i++)
+			{
 				names[i] = Table0.Columns[i].ColumnName;
+				if (!known.Contains(names[i]))
+					throw new ArgumentException("no such column: " + names[i]);
+			}
 			string columns = string.Join(",", names);
 			string update = "update " + TableName + " set " + Match(columns, ",") + " where " + Match(TableKeys, " and ");
 			string insert = "insert into " + TableName + " (" + columns + ") values (@" + string.Join(",@", names) + ")";
