@@ -402,7 +402,7 @@ namespace Obdalin.Applib.APGS08
 		}
 
 		#endregion  
-		#region SaveSI
+		#region SaveData
 		/// <summary>
 		/// 保存
 		/// </summary>		
